@@ -6,7 +6,6 @@ using UnityEngine.UI;
 public class Scene {
 	public Game game;
 	public Baby baby;
-	GameObject gameObject, babyObject;
 	bool inFire, inStart;
 
 	public Scene() {
@@ -17,10 +16,9 @@ public class Scene {
 	static AudioClip Clip(string name) => new AudioClip { name = name };
 
 	void Build() {
-		gameObject = new GameObject();
-		babyObject = new GameObject();
+		GameObject babyObject = new GameObject();
 		babyObject.AddComponent<SpriteRenderer>();
-		game = gameObject.AddComponent<Game>();
+		game = new GameObject().AddComponent<Game>();
 		baby = babyObject.AddComponent<Baby>();
 		game.time = new Text();
 		game.level = new Text();
@@ -38,7 +36,7 @@ public class Scene {
 		baby.babyCrying = new[] { Clip("cry 1"), Clip("cry 2") };
 		baby.game = game;
 		inStart = true;
-		gameObject.SendMessage("Start");
+		game.gameObject.SendMessage("Start");
 		babyObject.SendMessage("Start");
 	}
 
@@ -46,8 +44,8 @@ public class Scene {
 	public void Wait(float seconds) {
 		Time.deltaTime = 1f / 64;
 		for (float t = 0; t < seconds; t += Time.deltaTime) {
-			gameObject.SendMessage("Update");
-			babyObject.SendMessage("Update");
+			game.gameObject.SendMessage("Update");
+			baby.gameObject.SendMessage("Update");
 			float x = baby.transform.position.x;
 			Trigger(ref inFire, x <= -20, "Fire");
 			Trigger(ref inStart, x >= -0.5f, "Start");
@@ -56,7 +54,7 @@ public class Scene {
 
 	void Trigger(ref bool inside, bool now, string tag) {
 		if (now && !inside)
-			babyObject.SendMessage("OnTriggerEnter2D", new Collider2D { tag = tag });
+			baby.gameObject.SendMessage("OnTriggerEnter2D", new Collider2D { tag = tag });
 		inside = now;
 	}
 
