@@ -42,8 +42,8 @@ public class Game : MonoBehaviour {
 			if (bufferSecond >= 1) {
 				if (seconds - 1 < 0) {
 					if (minutes - 1 < 0) {
-						// When 0:00 is passed, the next level's time is loaded.
-						ChangeLevel(currentLevel + 1);
+						// When 0:00 is passed, the next level's time is loaded; after the last, the last again.
+						ChangeLevel(currentLevel + 1 < levels.Length ? currentLevel + 1 : currentLevel);
 					} else {
 						seconds = 59;
 						minutes--;

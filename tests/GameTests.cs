@@ -32,6 +32,8 @@ public class GameTests {
 		Assert.StartsWith("0:05 | level 1", Play(10));
 		Assert.StartsWith("0:59 | level 2", Play(7));
 		Assert.Equal(2, Count("play level"));
+		scene.baby.speed = 0;
+		Assert.StartsWith("1:30 | level 3", Play(151));
 	}
 
 	[Fact]
