@@ -20,7 +20,6 @@ public class Baby : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		SpriteRenderer rend = GetComponent<SpriteRenderer>();
 		startPosition = transform.position;
 	}
 	
